@@ -63,8 +63,8 @@ public class FitnessTests
     {
         Assert.Equal(new[] { "Имя не может быть пустым", "Фамилия не может быть пустым", "Телефон не может быть пустым" },
             Errors(new Users()));
-        Assert.Empty(Errors(User("Иван", 1)));
         var user = User("Иван", 1);
+        Assert.Empty(Errors(user));
         user.Phone = "телефон";
         Assert.Single(Errors(user));
     }
