@@ -13,7 +13,7 @@ namespace WpfApp
             InitializeComponent();
 
             // Creating the context is enough to make the database exist at window startup.
-            FitnessContext context = new FitnessContext();
+            using FitnessContext context = new FitnessContext();
 
         }
     }
