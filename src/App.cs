@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using Microsoft.EntityFrameworkCore;
-using System.Windows.Controls;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;
-using System.Windows.Documents;
-using System.Windows.Media.Animation;
 namespace WpfApp
 {
     public partial class App : Application
